@@ -8,7 +8,7 @@ namespace InsanityX
     /// </summary>
     public class InputState
     {
-        public const int MaxInputs = 4;
+        const int MaxInputs = 4;
 
         public readonly KeyboardState[] CurrentKeyboardStates = new KeyboardState[MaxInputs];
         public readonly GamePadState[] CurrentGamePadStates = new GamePadState[MaxInputs];

@@ -42,12 +42,6 @@ namespace InsanityX
             isLoaded = true;
         }
 
-        protected override void UnloadContent()
-        {
-            foreach (GameScreen screen in screens)
-                screen.UnloadContent();
-        }
-
         public override void Update(GameTime gameTime)
         {
             input.Update();
@@ -104,9 +98,7 @@ namespace InsanityX
                 return;
 
             screensToUpdate.Remove(screen);
-
-            if (isLoaded)
-                screen.UnloadContent();
+            screen.UnloadContent();
         }
 
         public GameScreen[] GetScreens()

@@ -28,6 +28,7 @@ namespace InsanityX.Tests
 
         readonly BlockingCollection<Script> scripts = new BlockingCollection<Script>();
         Script current;
+        ManualResetEventSlim atTitle;
 
         public ScreenManager Screens { get; private set; }
 
@@ -94,8 +95,6 @@ namespace InsanityX.Tests
             Assert.True(atTitle.Wait(TimeSpan.FromMinutes(1)), "the title did not come");
             Assert.Null(gameFailure);
         }
-
-        ManualResetEventSlim atTitle;
 
         public override void Update(GameTime gameTime)
         {
