@@ -58,9 +58,11 @@ namespace InsanityX.Tests
                     Start();
             }
 
+            Assert.Null(gameFailure);
             Script s = new Script { Steps = script(shared).GetEnumerator() };
             shared.scripts.Add(s);
-            Assert.True(s.Done.Wait(TimeSpan.FromMinutes(2)), "the game stopped: " + gameFailure);
+            Assert.True(s.Done.Wait(TimeSpan.FromMinutes(2)), "the script did not end");
+            Assert.Null(gameFailure);
             if (s.Failure != null)
                 s.Failure.Throw();
         }
@@ -87,6 +89,8 @@ namespace InsanityX.Tests
                 {
                     gameFailure = e;
                     atTitle.Set();
+                    if (shared != null && shared.current != null)
+                        shared.current.Done.Set();
                 }
             });
             thread.IsBackground = true;
