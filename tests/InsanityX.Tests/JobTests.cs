@@ -16,7 +16,7 @@ namespace InsanityX.Tests
         [Fact]
         public void Start_SplashGivesWayToTitle()
         {
-            GameRun.Play(run => Start(run));
+            GameRun.Play(Start);
         }
 
         static IEnumerable<object> Start(GameRun run)
@@ -99,9 +99,10 @@ namespace InsanityX.Tests
             return new Robot { x = x, y = y, delay = 4, moveDelay = 40, shotDelay = 40 };
         }
 
-        // The hero walks out through the open left side of map 1.
+        // The hero walks out of an empty room through the open left side of map 1.
         static IEnumerable<object> LeaveLeft(GameRun run, GameplayScreen level)
         {
+            level.Set("enemies", new List<Robot>());
             GameplayScreen.map = (int[,])GameplayScreen.map1.Clone();
             Hero hero = level.Get<Hero>("mHero");
             hero.x = 6; hero.y = 96;
@@ -120,7 +121,6 @@ namespace InsanityX.Tests
         {
             foreach (object frame in run.NewGame()) yield return frame;
             GameplayScreen level = (GameplayScreen)run.Top;
-            level.Set("enemies", new List<Robot>());
             level.score = 740;
             int bots = level.Get<int>("botsSpawned");
 
@@ -189,7 +189,6 @@ namespace InsanityX.Tests
         {
             foreach (object frame in run.NewGame()) yield return frame;
             GameplayScreen level = (GameplayScreen)run.Top;
-            level.Set("enemies", new List<Robot>());
             level.score = 85000;
 
             foreach (object frame in LeaveLeft(run, level)) yield return frame;
