@@ -92,6 +92,15 @@ namespace InsanityX.Tests
             foreach (object frame in run.Until(() => robot.isDead)) yield return frame;
 
             Assert.Equal(10 * level.Get<int>("level"), level.score);
+
+            // With the pad, the left stick aims while A fires.
+            run.Up(Keys.Space);
+            foreach (object frame in run.Until(() => !hero.isShooting)) yield return frame;
+            InputState pad = new InputState();
+            pad.CurrentGamePadStates[0] = new GamePadState(Vector2.UnitX, Vector2.Zero, 0, 0, Buttons.A);
+            level.HandleInput(pad);
+            Shot shot = level.Get<List<Shot>>("shots").Find(s => s.Owner == hero);
+            Assert.Equal(Direction.RIGHT, shot.dir);
         }
 
         static Robot Robot(int x, int y)

@@ -576,8 +576,8 @@ namespace InsanityX
                     mHero.dir = Direction.UP;
                 }
 
-                // DOWN is key DOWN, gamepad A or down thumb backward
-                if (keyboardState.IsKeyDown(Keys.Down) || gamePadState.IsButtonDown(Buttons.A) || gamePadState.ThumbSticks.Left.Y < -0.25f)
+                // DOWN is key DOWN or down thumb backward (gamepad A fires)
+                if (keyboardState.IsKeyDown(Keys.Down) || gamePadState.ThumbSticks.Left.Y < -0.25f)
                 {
                     mHero.dY = 1;
                     mHero.dir = Direction.DOWN;
