@@ -136,7 +136,7 @@ namespace InsanityX.Tests
             foreach (object frame in LeaveLeft(run, level)) yield return frame;
 
             Assert.True(GameplayScreen.printBonus);
-            Assert.Equal(bots * 10, level.stupidBonusVariable);
+            Assert.Equal(bots * 10, level.bonus);
             Assert.Equal(740 + bots * 10, level.score);
             Assert.Equal(2, level.Get<int>("level"));
             Assert.NotSame(GameplayScreen.map1, GameplayScreen.map);

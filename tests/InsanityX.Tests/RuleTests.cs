@@ -210,7 +210,7 @@ namespace InsanityX.Tests
 
             level.addToScore(20);
             Assert.Equal(6, level.Get<int>("mLives"));
-            Assert.Equal(10, level.fleeRife);
+            Assert.Equal(10, level.freeLifePoints);
             Assert.Equal(5010, level.score);
 
             level.addToScore(4990);

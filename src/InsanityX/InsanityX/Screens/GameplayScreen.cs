@@ -35,7 +35,7 @@ namespace InsanityX
         Color floorColor, hudColor, ringColor, wallColor;
         public static bool heroDied, heroDying, heroHit, heroShooting, printBonus, bossTime, ottoTaunting;
         private int level = 1;
-        public int score, stupidBonusVariable, fleeRife;
+        public int score, bonus, freeLifePoints;
         int mLives;
         int tauntDelay = 0, ottoDelay = 0;
         int maxBots = 20;
@@ -61,7 +61,7 @@ namespace InsanityX
             maps = new List<int[,]>();
             mLives = 5;
             score = 0;
-            fleeRife = 0;
+            freeLifePoints = 0;
             tauntDelay = 300;
             tnl = new int[8] { 0, 750, 5000, 16220, 30220, 46000, 65000, 85000 };
             origTnl = new int[8] { 0, 750, 5000, 16220, 30220, 46000, 65000, 85000 };
@@ -666,7 +666,7 @@ namespace InsanityX
                 r.x = InsanityXGame.rng.Next(223) + 16;
                 r.y = InsanityXGame.rng.Next(133) + 16;
 
-                while (botSpawnCheck(r) || botTooCrose(r))
+                while (botSpawnCheck(r) || botTooClose(r))
                 {
                     r.x = InsanityXGame.rng.Next(223) + 16;
                     r.y = InsanityXGame.rng.Next(133) + 16;
@@ -721,7 +721,7 @@ namespace InsanityX
             return false;
         }
 
-        private bool botTooCrose(Robot r)
+        private bool botTooClose(Robot r)
         {
             if ((Math.Abs(r.x - mHero.x) < 16) && (Math.Abs(r.y - mHero.y) < 16))
                 return true;
@@ -958,8 +958,8 @@ namespace InsanityX
             }
             if (printBonus)
             {
-                stupidBonusVariable = botsSpawned * (level * 10);
-                addToScore(stupidBonusVariable);
+                bonus = botsSpawned * (level * 10);
+                addToScore(bonus);
             }
 
             // Robo-Level Incrementing
@@ -1841,7 +1841,7 @@ namespace InsanityX
                 if (printBonus)
                 {
                     Vector2 stupid = new Vector2(96, 96);
-                    spriteBatch.DrawString(font, "Bonus: " + stupidBonusVariable.ToString(), new Vector2(128 - font.MeasureString("Bonus: " + stupidBonusVariable.ToString()).X / 2, 96), Color.White); // hora hora stupid.  going to put in print score since it's just being a pest in here since it's not really print score related... :)
+                    spriteBatch.DrawString(font, "Bonus: " + bonus.ToString(), new Vector2(128 - font.MeasureString("Bonus: " + bonus.ToString()).X / 2, 96), Color.White); // hora hora stupid.  going to put in print score since it's just being a pest in here since it's not really print score related... :)
                 }
             }
             spriteBatch.End();
@@ -2017,11 +2017,11 @@ namespace InsanityX
 
         public void addToScore(int points)
         {
-            fleeRife += points; // 5000 points for a new life
-            if (fleeRife >= 5000)
+            freeLifePoints += points; // 5000 points for a new life
+            if (freeLifePoints >= 5000)
             {
                 mLives++;
-                fleeRife -= 5000;
+                freeLifePoints -= 5000;
                 freeguyFX.Play();
             }
             score += points;
@@ -2040,28 +2040,28 @@ namespace InsanityX
         public void showLives()
         {
             if (mLives <= 0) return;
-            int stupidX = 232;
-            int stupidY = 196;
+            int livesX = 232;
+            int livesY = 196;
             if (mLives <= 3)
             {
                 for (int i = 0; i < mLives; i++)
                 {
-                    Rectangle r = new Rectangle(stupidX - (i * 16), stupidY, 16, 16);
+                    Rectangle r = new Rectangle(livesX - (i * 16), livesY, 16, 16);
                     Rectangle frame = new Rectangle(0, 0, 16, 16);
                     spriteBatch.Draw(lifeman, r, frame, Color.White);
                 }
             }
             else
             {
-                Rectangle r = new Rectangle(stupidX - (2 * 16), stupidY, 16, 16);
+                Rectangle r = new Rectangle(livesX - (2 * 16), livesY, 16, 16);
                 Rectangle frame = new Rectangle(0, 0, 16, 16);
                 spriteBatch.Draw(lifeman, r, frame, Color.White);
 
-                Vector2 ScoreMeasureV = font.MeasureString(mLives.ToString());
-                Vector2 ScoreMeasureVOrigin = new Vector2(ScoreMeasureV.X, 0);
-                Vector2 ScorePosition = new Vector2(stupidX, 202);
+                Vector2 LivesMeasureV = font.MeasureString(mLives.ToString());
+                Vector2 LivesMeasureVOrigin = new Vector2(LivesMeasureV.X, 0);
+                Vector2 LivesPosition = new Vector2(livesX, 202);
 
-                spriteBatch.DrawString(font, "=" + mLives.ToString(), ScorePosition, Color.White, 0, ScoreMeasureVOrigin, 1, SpriteEffects.None, 0);
+                spriteBatch.DrawString(font, "=" + mLives.ToString(), LivesPosition, Color.White, 0, LivesMeasureVOrigin, 1, SpriteEffects.None, 0);
             }
         }
 
