@@ -12,7 +12,6 @@ namespace InsanityX
 
         public readonly KeyboardState[] CurrentKeyboardStates = new KeyboardState[MaxInputs];
         public readonly GamePadState[] CurrentGamePadStates = new GamePadState[MaxInputs];
-        public readonly bool[] GamePadWasConnected = new bool[MaxInputs];
 
         readonly KeyboardState[] lastKeyboardStates = new KeyboardState[MaxInputs];
         readonly GamePadState[] lastGamePadStates = new GamePadState[MaxInputs];
@@ -26,9 +25,6 @@ namespace InsanityX
 
                 CurrentKeyboardStates[i] = Keyboard.GetState();
                 CurrentGamePadStates[i] = GamePad.GetState((PlayerIndex)i);
-
-                if (CurrentGamePadStates[i].IsConnected)
-                    GamePadWasConnected[i] = true;
             }
         }
 

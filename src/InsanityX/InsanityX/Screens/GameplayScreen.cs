@@ -561,9 +561,6 @@ namespace InsanityX
             KeyboardState keyboardState = input.CurrentKeyboardStates[playerIndex];
             GamePadState gamePadState = input.CurrentGamePadStates[playerIndex];
 
-            // Gamepad can be disconnected while playing
-            bool gamePadDisconnected = !gamePadState.IsConnected && input.GamePadWasConnected[playerIndex];
-
             mHero.dX = 0;
             mHero.dY = 0;
 
@@ -1294,7 +1291,6 @@ namespace InsanityX
                         enemyBot.frame = 0;
                         addToScore(10 * level);
                         explodeFX.Play();
-                        enemyBot.frame = 0;
                         s.isDead = true;
                     }
                 }
@@ -1559,7 +1555,6 @@ namespace InsanityX
             {
                 Shot s = shots[i];
                 s.Move();
-                shots[i] = s;
                 if (s.offScreen() || s.isDead)
                 {
                     s.Owner.isShooting = false;
@@ -1840,7 +1835,6 @@ namespace InsanityX
             {
                 if (printBonus)
                 {
-                    Vector2 stupid = new Vector2(96, 96);
                     spriteBatch.DrawString(font, "Bonus: " + bonus.ToString(), new Vector2(128 - font.MeasureString("Bonus: " + bonus.ToString()).X / 2, 96), Color.White); // hora hora stupid.  going to put in print score since it's just being a pest in here since it's not really print score related... :)
                 }
             }
@@ -2032,7 +2026,6 @@ namespace InsanityX
             Vector2 ScoreMeasureV = font.MeasureString(score.ToString());
             Vector2 ScoreMeasureVOrigin = new Vector2(ScoreMeasureV.X, 0);
             Vector2 ScorePosition = new Vector2(112, 202);
-            Vector2 ScorePosition2 = new Vector2(112, 202 + 14);
 
             spriteBatch.DrawString(font, score.ToString(), ScorePosition, Color.White, 0, ScoreMeasureVOrigin, 1, SpriteEffects.None, 0);
         }
@@ -2196,36 +2189,19 @@ namespace InsanityX
                s3.Reset();
                s4.Init();
                s4.Reset();
-               int shotX, shotY;
                if (randomShootAtHero == 0)
                {
-                   shotX = 1;
-                   shotY = 0;
-                   s.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
-                   shotX = -1;
-                   shotY = 0;
-                   s2.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
-                   shotX = 0;
-                   shotY = -1;
-                   s3.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
-                   shotX = 0;
-                   shotY = 1;
-                   s4.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
+                   s.Spawn(false, bOtto.x + 16, bOtto.y + 16, 1, 0, bOtto);
+                   s2.Spawn(false, bOtto.x + 16, bOtto.y + 16, -1, 0, bOtto);
+                   s3.Spawn(false, bOtto.x + 16, bOtto.y + 16, 0, -1, bOtto);
+                   s4.Spawn(false, bOtto.x + 16, bOtto.y + 16, 0, 1, bOtto);
                }
                else
                {
-                   shotX = 1;
-                   shotY = 1;
-                   s.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
-                   shotX = -1;
-                   shotY = -1;
-                   s2.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
-                   shotX = 1;
-                   shotY = -1;
-                   s3.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
-                   shotX = -1;
-                   shotY = 1;
-                   s4.Spawn(false, bOtto.x + 16, bOtto.y + 16, shotX, shotY, bOtto);
+                   s.Spawn(false, bOtto.x + 16, bOtto.y + 16, 1, 1, bOtto);
+                   s2.Spawn(false, bOtto.x + 16, bOtto.y + 16, -1, -1, bOtto);
+                   s3.Spawn(false, bOtto.x + 16, bOtto.y + 16, 1, -1, bOtto);
+                   s4.Spawn(false, bOtto.x + 16, bOtto.y + 16, -1, 1, bOtto);
                }
 
                shots.Add(s);
