@@ -1850,7 +1850,7 @@ namespace InsanityX
             Rectangle frame;
             foreach (Robot bot in enemies)
             {
-                r = new Rectangle((int)bot.x, (int)bot.y, 16, 16);
+                r = new Rectangle(bot.x, bot.y, 16, 16);
                 y = 0;
                 switch (bot.dir)
                 {
@@ -1870,14 +1870,14 @@ namespace InsanityX
                         y = 4;
                         break;
                 }
-                frame = new Rectangle(16 * bot.frame, (int)(16 * y), 16, 16);
+                frame = new Rectangle(16 * bot.frame, 16 * y, 16, 16);
                 spriteBatch.Draw(RobotTextures[level], r, frame, Color.White);
             }
         }
 
         private void drawHero()
         {
-            Rectangle r = new Rectangle((int)mHero.x, (int)mHero.y, 16, 16);
+            Rectangle r = new Rectangle(mHero.x, mHero.y, 16, 16);
             Rectangle frame;
             int y = 0;
             switch (mHero.dir)
@@ -1900,15 +1900,15 @@ namespace InsanityX
             }
             if (heroShooting)
             {
-                frame = new Rectangle(16 * mHero.frame, (int)(16 * (y + 4)), 16, 16);
+                frame = new Rectangle(16 * mHero.frame, 16 * (y + 4), 16, 16);
             }
             else
             {
-                frame = new Rectangle(16 * mHero.frame, (int)(16 * y), 16, 16);
+                frame = new Rectangle(16 * mHero.frame, 16 * y, 16, 16);
             }
             if (heroDying)
             {
-                frame = new Rectangle(16 * mHero.frame, (int)(16 * y), 16, 16);
+                frame = new Rectangle(16 * mHero.frame, 16 * y, 16, 16);
                 spriteBatch.Draw(death, r, frame, Color.White);
             }
             else
@@ -1927,7 +1927,7 @@ namespace InsanityX
             Rectangle frame;
             foreach (Shot s in shots)
             {
-                r = new Rectangle((int)s.x, (int)s.y, 16, 16);
+                r = new Rectangle(s.x, s.y, 16, 16);
                 y = 0;
                 switch (s.dir)
                 {
@@ -1956,7 +1956,7 @@ namespace InsanityX
                         y = 7;
                         break;
                 }
-                frame = new Rectangle(16 * s.frame, (int)(16 * y), 16, 16);
+                frame = new Rectangle(16 * s.frame, 16 * y, 16, 16);
                 spriteBatch.Draw(lazer, r, frame, Color.White);
             }
         }
@@ -1965,7 +1965,7 @@ namespace InsanityX
         {
             if (mOtto.isAlive)
             {
-                Rectangle r = new Rectangle((int)mOtto.x, (int)mOtto.y, 16, 16);
+                Rectangle r = new Rectangle(mOtto.x, mOtto.y, 16, 16);
                 Rectangle frame = new Rectangle(16 * mOtto.frame, 0, 16, 16);
                 spriteBatch.Draw(ottoTexture, r, frame, Color.White);
             }
@@ -2134,7 +2134,7 @@ namespace InsanityX
         {
             if (bOtto.isAlive)
             {
-                Rectangle r = new Rectangle((int)bOtto.x, (int)bOtto.y, 32, 32);
+                Rectangle r = new Rectangle(bOtto.x, bOtto.y, 32, 32);
                 Rectangle frame = new Rectangle(32 * bOtto.frame, 0, 32, 32);
                 spriteBatch.Draw(bigOttoTexture, r, frame, Color.White);
 
@@ -2152,7 +2152,7 @@ namespace InsanityX
             Rectangle frame;
             foreach (BossOttoSpawns o in ottoSpawns)
             {
-                r = new Rectangle((int)o.x, (int)o.y, 16, 16);
+                r = new Rectangle(o.x, o.y, 16, 16);
                 frame = new Rectangle(16 * o.frame, 0, 16, 16);
                 if (o.isDying)
                 {
