@@ -18,7 +18,7 @@ namespace InsanityX
         public int[] AIdelay = { 0, 40, 40, 30, 30, 30, 25, 25 };
         public int[] AIpercent = { 0, 20, 30, 50, 70, 80, 90, 100 };
         public int[] AIshotpercent = { 0, 0, 16, 22, 25, 25, 30, 30 };
-        public int fireDir;
+        public Direction fireDir;
 
         public void Move()
         {

@@ -165,22 +165,22 @@ namespace InsanityX.Tests
         }
 
         [Theory]
-        [InlineData(120, 120, 7)]
-        [InlineData(80, 80, 5)]
-        [InlineData(80, 120, 4)]
-        [InlineData(120, 80, 6)]
-        [InlineData(100, 60, 2)]
-        [InlineData(100, 140, 0)]
-        [InlineData(140, 100, 3)]
-        [InlineData(60, 100, 1)]
-        [InlineData(150, 60, -1)]
-        public void Radar_FiresWhereTheHeroIsInLine(int hx, int hy, int fireDir)
+        [InlineData(120, 120, Direction.DOWNRIGHT)]
+        [InlineData(80, 80, Direction.UPLEFT)]
+        [InlineData(80, 120, Direction.DOWNLEFT)]
+        [InlineData(120, 80, Direction.UPRIGHT)]
+        [InlineData(100, 60, Direction.UP)]
+        [InlineData(100, 140, Direction.DOWN)]
+        [InlineData(140, 100, Direction.RIGHT)]
+        [InlineData(60, 100, Direction.LEFT)]
+        [InlineData(150, 60, Direction.DEAD)]
+        public void Radar_FiresWhereTheHeroIsInLine(int hx, int hy, Direction fireDir)
         {
             GameplayScreen level = new GameplayScreen();
             level.Set("mHero", new Hero { x = hx, y = hy });
-            Robot robot = new Robot { x = 100, y = 100, fireDir = -1 };
+            Robot robot = new Robot { x = 100, y = 100, fireDir = Direction.DEAD };
 
-            Assert.Equal(fireDir >= 0, level.radar(robot));
+            Assert.Equal(fireDir != Direction.DEAD, level.radar(robot));
             Assert.Equal(fireDir, robot.fireDir);
         }
 

@@ -1668,37 +1668,37 @@ namespace InsanityX
                             s = new Shot();
                             s.Init();
                             s.Reset();
-                            switch (r.fireDir) // 0=down,1=left,2=up,3=right,4=downLeft,5=upLeft,6=upRight,7=downRight
+                            switch (r.fireDir)
                             {
-                                case 0:
+                                case Direction.DOWN:
                                     y = 1;
                                     x = 0;
                                     break;
-                                case 1:
+                                case Direction.LEFT:
                                     x = -1;
                                     y = 0;
                                     break;
-                                case 2:
+                                case Direction.UP:
                                     y = -1;
                                     x = 0;
                                     break;
-                                case 3:
+                                case Direction.RIGHT:
                                     x = 1;
                                     y = 0;
                                     break;
-                                case 4:
+                                case Direction.DOWNLEFT:
                                     x = -1;
                                     y = 1;
                                     break;
-                                case 5:
+                                case Direction.UPLEFT:
                                     x = -1;
                                     y = -1;
                                     break;
-                                case 6:
+                                case Direction.UPRIGHT:
                                     x = 1;
                                     y = -1;
                                     break;
-                                case 7:
+                                case Direction.DOWNRIGHT:
                                     x = 1;
                                     y = 1;
                                     break;
@@ -1717,7 +1717,7 @@ namespace InsanityX
             }
         }
 
-        public bool radar(Robot bot) // returns true if robot can see the hero, and sets a 0-7 direction to fire in based on position relative to hero
+        public bool radar(Robot bot) // returns true if robot can see the hero, and sets the direction to fire in based on position relative to hero
         {
             if (bot.dir == Direction.DEAD) return false;
 
@@ -1735,73 +1735,73 @@ namespace InsanityX
 
             if ((Math.Abs(diag) < 8) && deltaX > 0 && deltaY > 0)
             {
-                bot.fireDir = 7;
+                bot.fireDir = Direction.DOWNRIGHT;
                 return true;
             }
 
             if ((Math.Abs(diag) < 8) && deltaX < 0 && deltaY < 0)
             {
-                bot.fireDir = 5;
+                bot.fireDir = Direction.UPLEFT;
                 return true;
             }
 
             if ((Math.Abs(diag) < 8) && deltaX < 0 && deltaY > 0)
             {
-                bot.fireDir = 4;
+                bot.fireDir = Direction.DOWNLEFT;
                 return true;
             }
 
             if ((Math.Abs(diag) < 8) && deltaX > 0 && deltaY < 0)
             {
-                bot.fireDir = 6;
+                bot.fireDir = Direction.UPRIGHT;
                 return true;
             }
 
             if (heroRight >= botCenterX && heroRight <= botRight && heroBottom <= bot.y)
             {
-                bot.fireDir = 2;
+                bot.fireDir = Direction.UP;
                 return true;
             }
 
             if (mHero.x <= botCenterX && mHero.x >= bot.x && heroBottom <= bot.y)
             {
-                bot.fireDir = 2;
+                bot.fireDir = Direction.UP;
                 return true;
             }
 
             if (heroRight >= botCenterX && heroRight <= botRight && mHero.y >= botBottom)
             {
-                bot.fireDir = 0;
+                bot.fireDir = Direction.DOWN;
                 return true;
             }
 
             if (mHero.x <= botCenterX && mHero.x >= bot.x && mHero.y >= botBottom)
             {
-                bot.fireDir = 0;
+                bot.fireDir = Direction.DOWN;
                 return true;
             }
 
             if (heroBottom >= botCenterY && heroBottom <= botBottom && mHero.x >= botRight)
             {
-                bot.fireDir = 3;
+                bot.fireDir = Direction.RIGHT;
                 return true;
             }
 
             if (mHero.y <= botCenterY && mHero.y >= bot.y && mHero.x >= botRight)
             {
-                bot.fireDir = 3;
+                bot.fireDir = Direction.RIGHT;
                 return true;
             }
 
             if (heroBottom >= botCenterY && heroBottom <= botBottom && heroRight <= bot.x)
             {
-                bot.fireDir = 1;
+                bot.fireDir = Direction.LEFT;
                 return true;
             }
 
             if (mHero.y <= botCenterY && mHero.y >= bot.y && heroRight <= bot.x)
             {
-                bot.fireDir = 1;
+                bot.fireDir = Direction.LEFT;
                 return true;
             }
 
