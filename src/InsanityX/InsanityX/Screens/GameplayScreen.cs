@@ -2167,7 +2167,7 @@ namespace InsanityX
 
         public void shootBossOtto()
         {
-            int randomShootAtHero = InsanityXGame.rng.Next(2);
+            int randomShotPattern = InsanityXGame.rng.Next(2);
             if (bOtto.isDying) return;
             if (!bOtto.isAlive) return;
             if (bOtto.bOttoShotDelay > 0)
@@ -2189,7 +2189,7 @@ namespace InsanityX
                s3.Reset();
                s4.Init();
                s4.Reset();
-               if (randomShootAtHero == 0)
+               if (randomShotPattern == 0)
                {
                    s.Spawn(false, bOtto.x + 16, bOtto.y + 16, 1, 0, bOtto);
                    s2.Spawn(false, bOtto.x + 16, bOtto.y + 16, -1, 0, bOtto);
