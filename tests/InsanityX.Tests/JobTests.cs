@@ -132,8 +132,14 @@ namespace InsanityX.Tests
             GameplayScreen level = (GameplayScreen)run.Top;
             level.score = 740;
             int bots = level.Get<int>("botsSpawned");
+            Shot robotShot = new Shot();
+            robotShot.Spawn(false, 32, 32, 1, 0, new Robot());
+            List<Shot> shots = level.Get<List<Shot>>("shots");
+            shots.Add(robotShot);
 
             foreach (object frame in LeaveLeft(run, level)) yield return frame;
+
+            Assert.Empty(shots);
 
             Assert.True(GameplayScreen.printBonus);
             Assert.Equal(bots * 10, level.bonus);

@@ -987,6 +987,9 @@ namespace InsanityX
                 MediaPlayer.IsRepeating = true;
             }
 
+            shots.Clear();
+            mHero.isShooting = false;
+
             // boss time get!
             if (InsanityXGame.bossable)
             {
