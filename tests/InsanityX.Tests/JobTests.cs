@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
@@ -186,10 +187,16 @@ namespace InsanityX.Tests
 
             foreach (object frame in run.Until(() => level.waitCounter == 0)) yield return frame;
             level.Set("mLives", 0);
-            foreach (object frame in DieOnWall(run, level)) yield return frame;
+            // Otto is due in the very frame that the game ends, and the level's sounds are gone.
+            foreach (object frame in DieOnWall(run, level))
+            {
+                if (hero.deathDelay == 1) level.Set("ottoDelay", 1);
+                yield return frame;
+            }
 
             Assert.IsType<GameOverScreen>(run.Top);
             Assert.Single(run.Screens.GetScreens());
+            Assert.True(level.Get<Texture2D>("guy").IsDisposed);
             foreach (object frame in run.Press(Keys.Space)) yield return frame;
             Assert.IsType<TitleScreen>(run.Top);
         }

@@ -178,7 +178,7 @@ namespace InsanityX
 
         public override void UnloadContent()
         {
-            
+            content.Unload();
         }
 
         public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
@@ -312,6 +312,7 @@ namespace InsanityX
                                 {
                                     ScreenManager.AddScreen(new GameOverScreen(), null);
                                     ExitScreen();
+                                    return;
                                 }
                             }
                             // if not, just keep depleting..
@@ -424,6 +425,7 @@ namespace InsanityX
                                 {
                                     ScreenManager.AddScreen(new GameOverScreen(), null);
                                     ExitScreen();
+                                    return;
                                 }
                             }
                             else
@@ -497,6 +499,7 @@ namespace InsanityX
                             mHero.y = 150;
                             ScreenManager.AddScreen(new CreditsScreen(), null);
                             ExitScreen();
+                            return;
                         }
                     }
 
