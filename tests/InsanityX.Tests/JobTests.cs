@@ -52,6 +52,7 @@ namespace InsanityX.Tests
         static IEnumerable<object> MusicChoice(GameRun run)
         {
             foreach (object frame in run.AtTitle()) yield return frame;
+            TitleScreen title = (TitleScreen)run.Top;
             foreach (object frame in run.Press(Keys.Space)) yield return frame;
             foreach (object frame in run.Press(Keys.Left)) yield return frame;
             Assert.False(InsanityXGame.useCD);
@@ -64,6 +65,8 @@ namespace InsanityX.Tests
             Assert.Equal(PlayerIndex.One, level.ControllingPlayer);
             Assert.False(InsanityXGame.bossable);
             Assert.Equal("inslevelpsg", MediaPlayer.Queue.ActiveSong.Name);
+            Assert.True(title.Get<Texture2D>("titleTexture").IsDisposed);
+            Assert.True(title.Get<Texture2D>("tealTexture").IsDisposed);
         }
     
         [Fact]

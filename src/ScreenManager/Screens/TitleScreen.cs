@@ -51,7 +51,11 @@ namespace InsanityX
             InsanityXGame.bossable = true;
         }
 
-        public override void UnloadContent() { }
+        public override void UnloadContent()
+        {
+            content.Unload();
+            tealTexture.Dispose();
+        }
 
         public override void Update(GameTime gameTime, bool otherScreenHasFocus,
                                                        bool coveredByOtherScreen)
