@@ -200,8 +200,10 @@ namespace InsanityX.Tests
             Assert.IsType<GameOverScreen>(run.Top);
             Assert.Single(run.Screens.GetScreens());
             Assert.True(level.Get<Texture2D>("guy").IsDisposed);
+            GameOverScreen gameOver = (GameOverScreen)run.Top;
             foreach (object frame in run.Press(Keys.Space)) yield return frame;
             Assert.IsType<TitleScreen>(run.Top);
+            Assert.True(gameOver.Get<SpriteFont>("font").Texture.IsDisposed);
         }
 
         [Fact]

@@ -43,6 +43,11 @@ namespace InsanityX
             MediaPlayer.IsRepeating = true;
         }
 
+        public override void UnloadContent()
+        {
+            content.Unload();
+        }
+
         public override void HandleInput(InputState input)
         {
             PlayerIndex player;
