@@ -24,7 +24,10 @@ namespace InsanityX
             titleTexture = content.Load<Texture2D>("MibetoLogo");
         }
 
-        public override void UnloadContent() { }
+        public override void UnloadContent()
+        {
+            content.Unload();
+        }
 
         public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
         {

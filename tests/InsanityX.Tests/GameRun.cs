@@ -33,7 +33,7 @@ namespace InsanityX.Tests
         public ScreenManager Screens { get; private set; }
 
         // The screens the game showed from its start until the title, in order.
-        public List<Type> StartScreens { get; private set; }
+        public List<GameScreen> StartScreens { get; private set; }
 
         class Script
         {
@@ -46,7 +46,7 @@ namespace InsanityX.Tests
             : base(game)
         {
             Screens = game.Components.OfType<ScreenManager>().Single();
-            StartScreens = new List<Type>();
+            StartScreens = new List<GameScreen>();
         }
 
         // Plays a script in the running game; a failed assertion in it fails the test.
@@ -104,10 +104,10 @@ namespace InsanityX.Tests
         {
             if (!atTitle.IsSet)
             {
-                Type top = Top == null ? null : Top.GetType();
+                GameScreen top = Top;
                 if (StartScreens.LastOrDefault() != top)
                     StartScreens.Add(top);
-                if (top == typeof(TitleScreen))
+                if (top is TitleScreen)
                     atTitle.Set();
                 return;
             }

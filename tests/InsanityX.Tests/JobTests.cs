@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -22,7 +23,8 @@ namespace InsanityX.Tests
 
         static IEnumerable<object> Start(GameRun run)
         {
-            Assert.Equal(new[] { typeof(SplashScreen), typeof(TitleScreen) }, run.StartScreens);
+            Assert.Equal(new[] { typeof(SplashScreen), typeof(TitleScreen) }, run.StartScreens.Select(s => s.GetType()));
+            Assert.True(run.StartScreens[0].Get<Texture2D>("titleTexture").IsDisposed);
             yield break;
         }
 
