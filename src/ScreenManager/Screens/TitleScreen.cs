@@ -172,7 +172,7 @@ namespace InsanityX
                 spriteBatch.Draw(tealTexture, musicHUDInside, Color.Black);
 
                 spriteBatch.DrawString(titleFont, "SELECT AURAL STIMULATION",
-                                       new Vector2(128 - titleFont.MeasureString("SELECT AUDIO STIMULATION").X / 2, 180),
+                                       new Vector2(128 - titleFont.MeasureString("SELECT AURAL STIMULATION").X / 2, 180),
                                        Color.White);
 
                 string musicMode = psgMusic ? "<- CHIPTUNES ->" : "<- SYNTHTUNES ->";
