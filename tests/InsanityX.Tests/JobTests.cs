@@ -142,6 +142,7 @@ namespace InsanityX.Tests
             robotShot.Spawn(false, 32, 32, 1, 0, new Robot());
             List<Shot> shots = level.Get<List<Shot>>("shots");
             shots.Add(robotShot);
+            level.Get<Hero>("mHero").isShooting = true;
 
             foreach (object frame in LeaveLeft(run, level)) yield return frame;
 
@@ -156,6 +157,7 @@ namespace InsanityX.Tests
             Hero hero = level.Get<Hero>("mHero");
             Assert.Equal(1, hero.spawnPosition);
             Assert.Equal(Direction.LEFT, hero.dir);
+            Assert.False(hero.isShooting);
         }
 
         // The hero is put on a wall of map 1 and dies there.
